@@ -517,8 +517,8 @@ public class QuizController : MonoBehaviour
             currentQuestionIndex++;
             data.rightAnswersCount++;
             data.saveData();
-            // continueToNextQuestion presumably runs when the animator leaves "goToNext". It
-            // increments the index again and loads the next question.
+            // continueToNextQuestion runs when the animator leaves "goToNext". It loads the
+            // question at this index.
             buttonContr.mainAnimator.SetBool("goToNext", true);
             // The timer stops so the player cannot time out while the transition animation plays.
             canStartTimer = false;
@@ -716,13 +716,11 @@ public class QuizController : MonoBehaviour
     }
 
     /// <summary>
-    /// Called after the "goToNext" animation. The index is incremented here in addition to the
-    /// increment in answer(). The button highlight flags are cleared after the new question is
-    /// drawn.
+    /// Called after the "goToNext" animation. It draws the question at the index that answer()
+    /// already raised. The button highlight flags are cleared after the new question is drawn.
     /// </summary>
     public void continueToNextQuestion()
     {
-        currentQuestionIndex++;
         buttonContr.mainAnimator.SetBool("goToNext", false);
         fillGameplayObjects();
         changeAnimationsOfButtons(); 
