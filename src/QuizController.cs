@@ -528,6 +528,8 @@ public class QuizController : MonoBehaviour
             // The finish screen is triggered one second later so the wrong and right answer
             // highlights stay visible first.
             Invoke("finish", 1);
+            // The timer stops too, so that a later timeout does not finish the run and pay out again.
+            canStartTimer = false;
             buttonsAnimators[_answerIndex].SetBool("wrong", true);
             data.wrongAnswersCount++;
             data.saveData();

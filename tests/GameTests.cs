@@ -124,6 +124,8 @@ public class GameTests
         Assert.Equal("2", scene.quiz.subsCountText.text);
         Assert.Equal(2, PlayerPrefs.GetInt("subscriptionsEarned", 0));
         Assert.Equal(2, PlayerPrefs.GetInt("totalSubsCount", 0));
+        scene.wait(16);
+        Assert.Equal(2, PlayerPrefs.GetInt("totalSubsCount", 0));
     }
 
     [Fact]
