@@ -258,7 +258,8 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = 0; i < Math.Round(seconds / frameTime); i++)
+            int frames = (int)Math.Round(seconds / frameTime);
+            for (int i = 0; i < frames; i++)
             {
                 Time.deltaTime = frameTime * Time.timeScale;
                 time += Time.deltaTime;
