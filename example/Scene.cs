@@ -22,11 +22,11 @@ public class Scene
     {
         PlayerLoop.LoadScene();
         GameObject main = new GameObject("main");
-        // DataStorage comes before FBManager, so the saved login flag is loaded before FBManager.Start reads it.
+        // Unity starts scripts in no set order; here FBManager starts before the DataStorage it reads.
+        fb = main.AddComponent<FBManager>();
         data = main.AddComponent<DataStorage>();
         buttons = main.AddComponent<ButtonController>();
         quiz = main.AddComponent<QuizController>();
-        fb = main.AddComponent<FBManager>();
         main.AddComponent<AdController>();
         mainAnimator = buttons.mainAnimator = main.AddComponent<Animator>();
         components.Add(mainAnimator);

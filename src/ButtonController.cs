@@ -182,6 +182,8 @@ public class ButtonController : MonoBehaviour
         else
         {
             mainAnimator.SetBool("openScoreboard", true);
+            // A close within the last 1.5 s must not bring the promo icons back over it.
+            CancelInvoke("showCrossIcons");
             data.isScoreboardMenuOpen = true;
             QuizController.Instance.changeCrossPromoIconsAnimation(true);
             setScoreboardMenuTexts();

@@ -4,6 +4,8 @@ using UnityEngine;
 /// Holds the persisted stats and settings and drives music muting. Instance is set in Awake for
 /// other scripts' Start.
 /// </summary>
+// Starts before the other scripts, so the saved values are loaded before FBManager.Start reads them.
+[DefaultExecutionOrder(-1)]
 public class DataStorage : MonoBehaviour
 {
     [Header("Variables")]

@@ -113,7 +113,7 @@ public class FBManager : MonoBehaviour
         }
         else
         {
-            FB.ShareLink(new System.Uri("https://store.example/apps/details?id=com.example.YouTube_Challenge"),"Wyzwanie YouTube!","Zagraj i sprawdź swoją wiedzę na temat polskich YouTuberów", new System.Uri("https://files.example/share/quiz-image"), shareScoreCallback);
+            FB.ShareLink(new System.Uri("https://store.example/apps/details?id=com.example.YouTube_Challenge"),"Wyzwanie YouTube! Mój wynik: " + _scoreToShare,"Zagraj i sprawdź swoją wiedzę na temat polskich YouTuberów", new System.Uri("https://files.example/share/quiz-image"), shareScoreCallback);
         }
     }
 

@@ -627,6 +627,7 @@ public class QuizController : MonoBehaviour
         buttonContr.mainAnimator.SetBool("startGame", true);
         buttonContr.mainAnimator.SetBool("goToMenu", false);
         changeCrossPromoIconsAnimation(true);
+        changeAnimationsOfButtons();
         currentQuestionIndex = 0;
         randomizeQuestionsArray();
         fillGameplayObjects();
@@ -642,6 +643,7 @@ public class QuizController : MonoBehaviour
         buttonContr.mainAnimator.SetBool("playAgain", false);
         timer = maxTime;
         canStartTimer = true;
+        changeAnimationsOfButtons();
 
         currentQuestionIndex = 0;
         randomizeQuestionsArray();
@@ -962,6 +964,7 @@ public class QuizController : MonoBehaviour
                 // The timer is clamped to 0 so the label never shows a negative value.
                 timer = 0;
                 closeAllHelpMonits();
+                countBestScore();
                 fillFinishGameMonit();
                 // The timer stops before the finish animation so this block runs only once per
                 // timeout.

@@ -14,6 +14,16 @@ namespace UnityEngine
         public HeaderAttribute(string header) { }
     }
 
+    public class DefaultExecutionOrder : Attribute
+    {
+        public int order;
+
+        public DefaultExecutionOrder(int order)
+        {
+            this.order = order;
+        }
+    }
+
     public struct Vector2
     {
         public float x, y;
@@ -107,6 +117,11 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             PlayerLoop.invoke(this, methodName, time);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            PlayerLoop.cancelInvoke(this, methodName);
         }
     }
 
@@ -223,7 +238,7 @@ namespace UnityEngine
     /// <summary>
     /// Stand-in only: the engine's part. LoadScene starts an empty scene that the MonoBehaviours
     /// added after it belong to; Start runs Awake on each, then Start on each, in the order they were
-    /// added; Run plays frames of 1/64 s: each frame Update on each, then the Invoke calls whose time
+    /// added after their DefaultExecutionOrder; Run plays frames of 1/64 s: each frame Update on each, then the Invoke calls whose time
     /// has come. Frame time follows Time.timeScale. Methods are found by name, private ones too.
     /// </summary>
     public static class PlayerLoop
@@ -250,6 +265,11 @@ namespace UnityEngine
             invokes.Add((time + delay, target, method));
         }
 
+        internal static void cancelInvoke(MonoBehaviour target, string method)
+        {
+            invokes.RemoveAll(call => call.target == target && call.method == method);
+        }
+
         public static void Start()
         {
             callAll("Awake");
@@ -274,7 +294,7 @@ namespace UnityEngine
 
         static void callAll(string method)
         {
-            foreach (MonoBehaviour behaviour in behaviours.ToList())
+            foreach (MonoBehaviour behaviour in behaviours.OrderBy(behaviour => behaviour.GetType().GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0).ToList())
             {
                 call(behaviour, method);
             }

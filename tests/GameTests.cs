@@ -99,6 +99,8 @@ public class GameTests
 
         scene.wait(16);
         Assert.Equal("2 poprawnych odpowiedzi!", scene.quiz.scoreText.text);
+        Assert.Equal("Najlepszy wynik: 2", scene.quiz.bestScoreText.text);
+        Assert.Equal(2, PlayerPrefs.GetInt("highscore", 0));
     }
 
     [Fact]
@@ -113,6 +115,7 @@ public class GameTests
         Assert.True(scene.mainAnimator.GetBool("finishGame"));
 
         scene.quiz.startNewGame();
+        Assert.DoesNotContain(scene.quiz.buttonsAnimators, animator => animator.GetBool("wrong") || animator.GetBool("correct"));
         for (int i = 0; i < 2; i++)
         {
             scene.quiz.answer(scene.quiz.correctAnswerIndex);
@@ -211,8 +214,13 @@ public class GameTests
     public void playAgainStartsANewGameOneSecondLater()
     {
         Scene scene = started();
-        scene.quiz.answer(scene.quiz.correctAnswerIndex);
-        scene.wait(16);
+        for (int i = 0; i < 2; i++)
+        {
+            scene.quiz.answer(scene.quiz.correctAnswerIndex);
+            scene.wait(frame);
+        }
+        scene.quiz.answer(wrongAnswer(scene));
+        scene.wait(1);
         Assert.Equal("1 poprawnych odpowiedzi!", scene.quiz.scoreText.text);
 
         scene.quiz.playOnceAgain();
@@ -223,6 +231,7 @@ public class GameTests
         Assert.Equal(0, scene.quiz.currentQuestionIndex);
         Assert.Equal(scene.quiz.randomizedQuestions[0].question, scene.quiz.questionText.text);
         Assert.Equal(scene.quiz.maxTime, scene.quiz.timer);
+        Assert.DoesNotContain(scene.quiz.buttonsAnimators, animator => animator.GetBool("wrong") || animator.GetBool("correct"));
     }
 
     [Fact]
