@@ -237,9 +237,9 @@ namespace UnityEngine
 
     /// <summary>
     /// Stand-in only: the engine's part. LoadScene starts an empty scene that the MonoBehaviours
-    /// added after it belong to; Start runs Awake on each, then Start on each, in the order they were
-    /// added after their DefaultExecutionOrder; Run plays frames of 1/64 s: each frame Update on each, then the Invoke calls whose time
-    /// has come. Frame time follows Time.timeScale. Methods are found by name, private ones too.
+    /// added after it belong to; Start puts them in DefaultExecutionOrder, else in the order they were
+    /// added, and runs Awake on each, then Start on each; Run plays frames of 1/64 s: each frame Update
+    /// on each, then the Invoke calls whose time has come. Frame time follows Time.timeScale. Methods are found by name, private ones too.
     /// </summary>
     public static class PlayerLoop
     {
@@ -272,6 +272,7 @@ namespace UnityEngine
 
         public static void Start()
         {
+            behaviours = behaviours.OrderBy(behaviour => behaviour.GetType().GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0).ToList();
             callAll("Awake");
             callAll("Start");
         }
@@ -294,7 +295,7 @@ namespace UnityEngine
 
         static void callAll(string method)
         {
-            foreach (MonoBehaviour behaviour in behaviours.OrderBy(behaviour => behaviour.GetType().GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0).ToList())
+            foreach (MonoBehaviour behaviour in behaviours.ToList())
             {
                 call(behaviour, method);
             }

@@ -37,6 +37,15 @@ public class GameTests
         return (scene.quiz.correctAnswerIndex + 1) % 4;
     }
 
+    static void answerRightTwice(Scene scene)
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            scene.quiz.answer(scene.quiz.correctAnswerIndex);
+            scene.wait(frame);
+        }
+    }
+
     static void setViewers(int viewers)
     {
         PlayerPrefs.SetInt("subscriptionsEarned", viewers);
@@ -116,11 +125,7 @@ public class GameTests
 
         scene.quiz.startNewGame();
         Assert.DoesNotContain(scene.quiz.buttonsAnimators, animator => animator.GetBool("wrong") || animator.GetBool("correct"));
-        for (int i = 0; i < 2; i++)
-        {
-            scene.quiz.answer(scene.quiz.correctAnswerIndex);
-            scene.wait(frame);
-        }
+        answerRightTwice(scene);
         scene.quiz.answer(wrongAnswer(scene));
         Assert.Equal("1 poprawnych odpowiedzi!", scene.quiz.scoreText.text);
         Assert.Equal("Najlepszy wynik: 1", scene.quiz.bestScoreText.text);
@@ -214,11 +219,7 @@ public class GameTests
     public void playAgainStartsANewGameOneSecondLater()
     {
         Scene scene = started();
-        for (int i = 0; i < 2; i++)
-        {
-            scene.quiz.answer(scene.quiz.correctAnswerIndex);
-            scene.wait(frame);
-        }
+        answerRightTwice(scene);
         scene.quiz.answer(wrongAnswer(scene));
         scene.wait(1);
         Assert.Equal("1 poprawnych odpowiedzi!", scene.quiz.scoreText.text);
