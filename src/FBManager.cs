@@ -77,9 +77,9 @@ public class FBManager : MonoBehaviour
 
         if (FB.IsLoggedIn)
         {
-            AccessToken ppToken = AccessToken.CurrentAccessToken;
-            Debug.Log("User ID to " + ppToken.UserId);
-            foreach(string _perm in ppToken.Permissions)
+            AccessToken accessToken = AccessToken.CurrentAccessToken;
+            Debug.Log("User ID to " + accessToken.UserId);
+            foreach(string _perm in accessToken.Permissions)
             {
                 Debug.Log("Uprawnienie: "+_perm);
             }
