@@ -977,15 +977,15 @@ public class QuizController : MonoBehaviour
 
         // The cast truncates toward zero, so 9.8 seconds shows as "00:09". Values of 100 or more
         // would show three digits.
-        int temp = (int) timer;
+        int seconds = (int) timer;
 
-        if (temp<10)
+        if (seconds<10)
         {
-            timerText.text = "00:0" + temp.ToString();
+            timerText.text = "00:0" + seconds.ToString();
         }
         else
         {
-            timerText.text = "00:" + temp.ToString();
+            timerText.text = "00:" + seconds.ToString();
         }
         
     }
