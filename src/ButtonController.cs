@@ -213,7 +213,7 @@ public class ButtonController : MonoBehaviour
         else
         {
             mainAnimator.SetBool("useHelp", false);
-            QuizController.Instance.timeScale = 1.00f;
+            QuizController.Instance.timeScale = 1.0f;
             data.isUsingHelp = false;
         }
     }

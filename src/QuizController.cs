@@ -691,7 +691,7 @@ public class QuizController : MonoBehaviour
         questionText.text = randomizedQuestions[currentQuestionIndex].question;
         // The correct answer's button index is kept in correctAnswerIndex for answer() and
         // showRightAnswer().
-        int randomAnswer = UnityEngine.Random.Range(0, 4);
+        int randomAnswer = UnityEngine.Random.Range(0, answersTexts.Length);
         correctAnswerIndex = randomAnswer;
         answersTexts[randomAnswer].text = randomizedQuestions[currentQuestionIndex].goodAnswer;
         for(int i=0; i < randomizedQuestions[currentQuestionIndex].badAnswers.Length; i++)
@@ -703,7 +703,7 @@ public class QuizController : MonoBehaviour
             do
             {
 
-                randomBadAnswerID = UnityEngine.Random.Range(0, 4);
+                randomBadAnswerID = UnityEngine.Random.Range(0, answersTexts.Length);
             }
             while (answersTexts[randomBadAnswerID].text != string.Empty);
 
