@@ -239,7 +239,8 @@ namespace UnityEngine
     /// Stand-in only: the engine's part. LoadScene starts an empty scene that the MonoBehaviours
     /// added after it belong to; Start puts them in DefaultExecutionOrder, else in the order they were
     /// added, and runs Awake on each, then Start on each; Run plays frames of 1/64 s: each frame Update
-    /// on each, then the Invoke calls whose time has come. Frame time follows Time.timeScale. Methods are found by name, private ones too.
+    /// on each, then the Invoke calls whose time has come. Frame time follows Time.timeScale. Methods
+    /// are found by name, private ones too.
     /// </summary>
     public static class PlayerLoop
     {
